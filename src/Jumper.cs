@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Jumper : MonoBehaviour
+{
+private Rigidbody cube;
+private bool ok = false;
+public GameObject floorButton;
+public int jumpStrength = 100;
+public void Start () {
+
+}
+
+public void Update () {
+bool okky = true;
+	if(ok==okky && cube!=null){
+	if(floorButton!=null)
+	{
+	if(floorButton.GetComponent<FloorButton>().down==okky)
+	{
+	// Force is added every rendered frame while contact lasts. If a floorButton is set, it is
+	// added only while that button is down.
+	cube.AddForce(Vector3.up*jumpStrength);
+	}
+	}
+	else
+	{
+	cube.AddForce(Vector3.up*jumpStrength);
+	}
+	}
+}
+
+public void OnCollisionEnter(Collision col){
+// cube is null when the collider has no rigidbody, and Update checks for that.
+cube=col.collider.rigidbody;
+ok=true;
+}
+public void OnCollisionExit(Collision col){
+ok=false;
+cube=null;
+}
+}
