@@ -131,8 +131,6 @@ public class GameTests
         Go("Player").SendMessage("OnTriggerExit", Box("Cube"));
         Grab(true);
         Object.Destroy(dragger.joint);
-        Tap(KeyCode.Mouse0);
-        Host.Press(KeyCode.Mouse0);
         Grab(true);
         Assert.Equal(75, Go("Dragger").GetComponent<FixedJoint>().breakTorque);
     }
