@@ -7,7 +7,8 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        // The nearest enabled box the ray enters within maxDistance; a box holding the origin is left out.
+        // The nearest enabled box the ray enters within maxDistance; a box holding the origin is left out. A ray along a
+        // face gives NaN, which Math.Max and Math.Min carry through, so it misses.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default;
@@ -21,7 +22,6 @@ namespace UnityEngine
                     {
                         float low = (box.transform.position[i] - box.size[i] / 2 - origin[i]) / ray.direction[i];
                         float high = (box.transform.position[i] + box.size[i] / 2 - origin[i]) / ray.direction[i];
-                        if (float.IsNaN(low) || float.IsNaN(high)) { enter = float.NaN; break; }
                         enter = Math.Max(enter, Math.Min(low, high));
                         exit = Math.Min(exit, Math.Max(low, high));
                     }
