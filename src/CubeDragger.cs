@@ -56,9 +56,9 @@ if(ray.transform.name==objname[i] && joint.connectedBody==null && canDrag==true)
 if(joint.connectedBody==null)joint.connectedBody=ray.transform.rigidbody;
 break;
 }}}}
-if(Input.GetMouseButtonUp(0))joint.connectedBody=null;
+if(Input.GetMouseButtonUp(0) && dragger.GetComponent("FixedJoint") != null)joint.connectedBody=null;
 //throw object if rmb pressed
-if(Input.GetMouseButtonUp(1) && joint.connectedBody != null)
+if(Input.GetMouseButtonUp(1) && dragger.GetComponent("FixedJoint") != null && joint.connectedBody != null)
 {
 // For one second after a throw, lmb blocks new grabs, so a left button still held does not catch
 // the thrown body again.

@@ -92,7 +92,7 @@ public class FootstepController : MonoBehaviour {
          	 	{
               		soundindex = i;
 
-					if (Jump == true)
+					if (Jump == true && ((CharacterMotor)GetComponent("CharacterMotor")).grounded)
 					{
 						Camera.main.audio.clip = SoundTypes[soundindex].FallSound;
 						Camera.main.audio.Play();
@@ -119,10 +119,13 @@ public class FootstepController : MonoBehaviour {
 		
 		if(Input.GetKeyDown (KeyCode.Space) && CanJump == true && Jump == false)
 		{
-			audio.clip = SoundTypes[soundindex].JumpSound;
-			audio.Play();
-			// Jump is set after the delay; the next raycast that hits a tagged surface then plays
-			// the landing sound.
+			if (soundindex >= 0)
+			{
+				audio.clip = SoundTypes[soundindex].JumpSound;
+				audio.Play();
+			}
+			// Jump is set after the delay; the next raycast that hits a tagged surface once the
+			// motor is grounded again plays the landing sound.
 			Invoke("Fall",  0.05f);
 		}
 		

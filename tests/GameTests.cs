@@ -247,8 +247,12 @@ public class GameTests
     public void FootstepsJumpAndSprint()
     {
         Screen.lockCursor = false;
-        Load("Map1");
+        Host.Load("Map1");
+        Go("Floor").tag = "Untagged";
+        Tap(KeyCode.Space);
         Assert.True(Screen.lockCursor);
+        Assert.Empty(Host.played);
+        Go("Floor").tag = "Floor";
         var footsteps = Go("Player").GetComponent<FootstepController>();
         var motor = (CharacterMotor)Go("Player").GetComponent("CharacterMotor");
         var sound = footsteps.SoundTypes[0];
@@ -265,7 +269,7 @@ public class GameTests
         Assert.Equal(15, motor.movement.maxForwardSpeed);
         Tap(KeyCode.Space);
         Run(3);
-        Assert.Equal(new[] { sound.JumpSound, sound.FallSound }, Host.played.Where(c => c == sound.JumpSound || c == sound.FallSound));
+        Assert.Equal(new[] { sound.FallSound, sound.JumpSound, sound.FallSound }, Host.played.Where(c => c == sound.JumpSound || c == sound.FallSound));
     }
 
     [Fact]
