@@ -29,8 +29,7 @@ public void OnCollisionExit(Collision col)
 {
 // Any single exit clears down, even with another body still there. The next Stay event sets it
 // again.
-bool ok = true;
-	if(down==ok)
+	if(down==true)
 	{
 	renderer.material.color = color;
 	down = false;
@@ -47,8 +46,7 @@ public void OnTriggerStay(Collider col)
 }
 public void OnTriggerExit(Collider col) 
 {
-bool ok = true;
-	if(down==ok)
+	if(down==true)
 	{
 	renderer.material.color = color;
 	down = false;

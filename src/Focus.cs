@@ -8,8 +8,7 @@ public void Start () {
 }
 
 public void FixedUpdate () {
-bool ok1 = true;
-if(ok==ok1)
+if(ok==true)
 {
 tik++;
 // Once hovered, ok stays set. After 50 physics steps (one second at 0.02 s steps), the camera

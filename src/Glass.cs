@@ -13,7 +13,6 @@ public void Start () {
 
 }
 public void Update () {
-bool ok1 = true;
 // Without floorButton nothing changes. Types 0 and 3 also read floorButton2.
 if(floorButton!=null)
 {
@@ -21,7 +20,7 @@ float alpha;
 Color color;
 if(type==0)
 {
-if(floorButton.GetComponent<FloorButton>().down==ok1 && floorButton2.GetComponent<FloorButton>().down==false){
+if(floorButton.GetComponent<FloorButton>().down==true && floorButton2.GetComponent<FloorButton>().down==false){
 // Solid means alpha 0.5 with the collider on. Open means alpha 0 with the collider off.
 alpha = 0.5f;
 color = GetComponent<Renderer>().material.color;
@@ -40,7 +39,7 @@ GetComponent<BoxCollider>().enabled = false;
 }
 if(type==1)
 {
-if(floorButton.GetComponent<FloorButton>().down==ok1){
+if(floorButton.GetComponent<FloorButton>().down==true){
 alpha = 0;
 color = GetComponent<Renderer>().material.color;
 color.a = alpha;
@@ -58,7 +57,7 @@ GetComponent<BoxCollider>().enabled = true;
 }
 if(type==3)
 {
-if(floorButton.GetComponent<FloorButton>().down==ok1 && floorButton2.GetComponent<FloorButton>().down==ok1){
+if(floorButton.GetComponent<FloorButton>().down==true && floorButton2.GetComponent<FloorButton>().down==true){
 alpha = 0.5f;
 color = GetComponent<Renderer>().material.color;
 color.a = alpha;

@@ -11,11 +11,10 @@ public void Start () {
 }
 
 public void Update () {
-bool okky = true;
-	if(ok==okky && cube!=null){
+	if(ok==true && cube!=null){
 	if(floorButton!=null)
 	{
-	if(floorButton.GetComponent<FloorButton>().down==okky)
+	if(floorButton.GetComponent<FloorButton>().down==true)
 	{
 	// Force is added every rendered frame while contact lasts. If a floorButton is set, it is
 	// added only while that button is down.

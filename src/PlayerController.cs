@@ -31,10 +31,9 @@ if(Input.GetMouseButtonDown(2))
 {
 Screen.lockCursor = false;
 }
-bool ok = true;
 // fadeAlpha gains 0.02 per physics step. At 0.02 s steps it is fully white after one second and
 // reaches 2 after two seconds, when the menu loads.
-if(end==ok && fadeAlpha>=2)
+if(end==true && fadeAlpha>=2)
 {
 Application.LoadLevel("Menu");
 }
@@ -49,13 +48,11 @@ if(col.gameObject.name == "End")end=true;
 }
 public void FixedUpdate()
 {
-bool okky = true;
-if(end==okky)fadeAlpha+=0.02f;
+if(end==true)fadeAlpha+=0.02f;
 }
 public void OnGUI()
 {
-bool ok1 = true;
-if(end==ok1)
+if(end==true)
 {
 var colorAlpha = GUI.color;
 		    colorAlpha.a = fadeAlpha;

@@ -21,10 +21,9 @@ renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 }
 
 public void Update () {
-bool ok = true;
 if(floorButton!=null)
 {
-if(floorButton.GetComponent<FloorButton>().down==ok && renderer.material.shader!=Shader.Find("Self-Illumin/Diffuse"))
+if(floorButton.GetComponent<FloorButton>().down==true && renderer.material.shader!=Shader.Find("Self-Illumin/Diffuse"))
 {
 renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 }
