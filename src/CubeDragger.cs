@@ -63,11 +63,9 @@ if(Input.GetMouseButtonUp(1) && dragger.GetComponent("FixedJoint") != null && jo
 // For one second after a throw, lmb blocks new grabs, so a left button still held does not catch
 // the thrown body again.
 lmb=true;
-Rigidbody j;
-j = null;
-j=joint.connectedBody;
+Rigidbody body=joint.connectedBody;
 joint.connectedBody=null;
-j.AddForce(Camera.main.transform.forward*80);
+body.AddForce(Camera.main.transform.forward*80);
 Invoke("offLmb",1);
 }
 // Only OnGUI reads hit, to choose the hint icon.

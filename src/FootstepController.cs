@@ -63,8 +63,7 @@ public class FootstepController : MonoBehaviour {
         {
 			////This stop Running in this Game
 			
-			var even = 15;
-			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = even;
+			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = 15;
 	
 			StepLength = maxStep;
 		}
@@ -73,8 +72,7 @@ public class FootstepController : MonoBehaviour {
         {
 			////This stop Running in this Game
 			
-			var even2 = 15;
-			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = even2;
+			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = 15;
 			
 			StepLength = maxStep;
 			run = false;
@@ -171,8 +169,7 @@ public class FootstepController : MonoBehaviour {
 	  {
 			///This Is Sprint for player
 			
-			var even3 = 25;
-			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = even3;
+			((CharacterMotor)GetComponent("CharacterMotor")).movement.maxForwardSpeed = 25;
 			
 			StepLength = RunLength;
             strength += 0.15f;

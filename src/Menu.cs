@@ -13,20 +13,17 @@ Screen.showCursor = true;
 Screen.lockCursor = false;
 if(box==0)
 {
-var ok1 = Random.Range(0.0f,1.0f);
 // Each channel gets a random value from 0 to 1. boxM is shared, so every renderer using it changes
 // too.
-var colorok = boxM.color;
-colorok.r = ok1;
-boxM.color = colorok;
-ok1 = Random.Range(0.0f,1.0f);
-colorok = boxM.color;
-colorok.g = ok1;
-boxM.color = colorok;
-ok1 = Random.Range(0.0f,1.0f);
-colorok = boxM.color;
-colorok.b = ok1;
-boxM.color = colorok;
+var color = boxM.color;
+color.r = Random.Range(0.0f,1.0f);
+boxM.color = color;
+color = boxM.color;
+color.g = Random.Range(0.0f,1.0f);
+boxM.color = color;
+color = boxM.color;
+color.b = Random.Range(0.0f,1.0f);
+boxM.color = color;
 lbl.renderer.material.color = Color.black;
 }
 }
