@@ -3,7 +3,7 @@ using UnityEngine;
 public class Jumper : MonoBehaviour
 {
 private Rigidbody cube;
-private bool ok = false;
+private bool touching = false;
 public GameObject floorButton;
 public int jumpStrength = 100;
 public void Start () {
@@ -11,7 +11,7 @@ public void Start () {
 }
 
 public void Update () {
-	if(ok==true && cube!=null){
+	if(touching==true && cube!=null){
 	if(floorButton!=null)
 	{
 	if(floorButton.GetComponent<FloorButton>().down==true)
@@ -31,10 +31,10 @@ public void Update () {
 public void OnCollisionEnter(Collision col){
 // cube is null when the collider has no rigidbody, and Update checks for that.
 cube=col.collider.rigidbody;
-ok=true;
+touching=true;
 }
 public void OnCollisionExit(Collision col){
-ok=false;
+touching=false;
 cube=null;
 }
 }

@@ -8,7 +8,7 @@ public class wallButton : MonoBehaviour {
     public Texture lmbTex;
     public GameObject cubePortal;
     public string anim;
-    private bool ok;
+    private bool inReach;
     
     public virtual void Start () {
     
@@ -16,7 +16,7 @@ public class wallButton : MonoBehaviour {
     
     public virtual void Update () {
         if (Vector3.Distance(transform.position, Player.transform.position) <= 2) {
-            ok = true;
+            inReach = true;
             // Clicks are ignored while the animation plays, so one press cannot reset the cubes
             // again mid-animation.
             if (Input.GetMouseButtonDown(0) && !animation.isPlaying) {
@@ -32,12 +32,12 @@ public class wallButton : MonoBehaviour {
             }
         }
         else {
-            ok = false;
+            inReach = false;
         }
     }
     
     public virtual void OnGUI () {
-        if (ok == true) {
+        if (inReach == true) {
             // Example: 1920x1080 screen, 64px texture gives x 928, y 456.
             GUI.DrawTexture(new Rect((Screen.width / 2) - (lmbTex.width / 2), ((Screen.height / 2) - lmbTex.height) - 20, 64, 64), lmbTex);
         }
