@@ -12,7 +12,6 @@ public GameObject dragger;
 public FixedJoint joint;
 private RaycastHit ray;
 private RaycastHit hit;
-private bool on = false;
 private bool canDrag = true;
 private bool lmb = false;
 // pick what we can hold in hands!

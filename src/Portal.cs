@@ -4,7 +4,6 @@ public class Portal : MonoBehaviour
 {
 public Transform portal;
 public GameObject floorButton;
-private string shader;
 /// <summary>
 /// With a floorButton the portal starts off and lights while the button is down. Without one it is
 /// always on. The self-illuminated shader is also the on state checked at entry.
